@@ -70,10 +70,10 @@ public class TopBarTests {
 	[Fact]
 	public void RedDotShowsWhileAChallengeOrAchievementIsAvailable() {
 		UISprite dot = topBar.GetComponent<UISprite>("main_level/main_levelred");
-		ui.UICurrent().Reset();
 		Assert.True(dot.enabled);
 		data.dailyChallenge = false;
-		ui.UICurrent().Reset();
+		ui.UINext<SettingState>();
+		ui.UILast();
 		data.dailyChallenge = true;
 		Assert.False(dot.enabled);
 	}
