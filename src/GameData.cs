@@ -36,7 +36,6 @@ public class GameData {
 	public bool IsEnergyFull() => GetItemInfo("item03").count >= GetItemInfo("item03").count_limit;
 	public VipInfo GetCurrentVipInfo() => vips[vip];
 	public Levelup GetCurrentLevelup() => Array.Find(levelups, row => row.level == level);
-	public Levelup GetNextLevelup() => Array.Find(levelups, row => row.level == level + 1);
 	public float GetLevelupProgress() => (float)exp / GetCurrentLevelup().exp;
 	public bool IsAvailableDailyChallenge() => dailyChallenge;
 	public bool IsAvailableAchievement() => achievement;

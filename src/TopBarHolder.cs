@@ -78,7 +78,6 @@ public class TopBarHolder : yX.Legion.UI.NGUICompHolder
 		OnItemInfo(GameData.Instance.GetItemInfo ("item03"));
 		OnVipInfo(GameData.Instance.GetCurrentVipInfo());
 		yX.Excel.Levelup current = GameData.Instance.GetCurrentLevelup();
-		yX.Excel.Levelup next = GameData.Instance.GetNextLevelup();
 		// The prefix reads "level" in Chinese, giving for example "等级5" for level 5.
 		GetComponent<UILabel>("main_level/main_levelpanel/main_levellabel").text = "等级" + current.level;
 		GetComponent<UISprite>("main_level/main_progress").fillAmount = GameData.Instance.GetLevelupProgress();
